@@ -43,9 +43,13 @@ namespace Metronome
             int spacing = panelLights.Width / measureLen;
             for (int i = 0; i < measureLen; i++)
             {
-                buttons[i] = new LightButton();
-                buttons[i].CheckedChanged += MetronomeControl_CheckedChanged;
-                panelLights.Controls.Add(buttons[i]);
+                // Setting upDownMeasureLength above already made the lights of any length but 4.
+                if (buttons[i] == null)
+                {
+                    buttons[i] = new LightButton();
+                    buttons[i].CheckedChanged += MetronomeControl_CheckedChanged;
+                    panelLights.Controls.Add(buttons[i]);
+                }
 
                 buttons[i].SetBounds(i * spacing, 0, buttonWidth, buttonHeight);
             }
