@@ -63,6 +63,73 @@ namespace Metronome
         
         private static readonly string[] Signitures = new string[] { AppResources.shot1, AppResources.shot2, AppResources.shot3, AppResources.shot4, AppResources.shot5, AppResources.shot6 };
 
+        //build the timer and the application bar, then read back what the page saved
+        private void Initialize()
+        {
+            // otherPlay sets the interval, so the timer comes before any tempo or signature.
+            beatTimer = new DispatcherTimer();
+            beatTimer.Tick += beatTime_Tick;
+
+            ApplicationBar = new ApplicationBar();
+            startOrPauseButton = new ApplicationBarIconButton(new Uri("/Resources/Images/appbar.play.png", UriKind.Relative));
+            startOrPauseButton.Text = AppResources.start;
+            startOrPauseButton.Click += StartOrPauseButton_Click;
+            ApplicationBar.Buttons.Add(startOrPauseButton);
+            ChangeButton = new ApplicationBarIconButton(new Uri("/Resources/Images/appbar.refresh.png", UriKind.Relative));
+            ChangeButton.Text = AppResources.Sound;
+            ChangeButton.Click += BtnChange_Tap;
+            ApplicationBar.Buttons.Add(ChangeButton);
+
+            feedbackMenuItem = new ApplicationBarMenuItem(AppResources.Feedback);
+            feedbackMenuItem.Click += FeedBackMenuItem_Click;
+            ApplicationBar.MenuItems.Add(feedbackMenuItem);
+            aboutMenuItem = new ApplicationBarMenuItem(AppResources.About);
+            aboutMenuItem.Click += AboutMenuItem_Click;
+            ApplicationBar.MenuItems.Add(aboutMenuItem);
+            rateMenuItem = new ApplicationBarMenuItem(AppResources.Rate);
+            rateMenuItem.Click += MarkMenuItem_Click;
+            ApplicationBar.MenuItems.Add(rateMenuItem);
+            settingMenuItem = new ApplicationBarMenuItem(AppResources.Setting);
+            settingMenuItem.Click += SettingMenuItem_Click;
+            ApplicationBar.MenuItems.Add(settingMenuItem);
+
+            // Each preset's tempo is the first child of the panel that is tapped.
+            foreach (TextBlock preset in new TextBlock[] { sp46, sp52, sp56, sp60, sp66, sp88, sp132, sp184, sp208 })
+            {
+                ((StackPanel)preset.Parent).Tap += btnSpeed_Click;
+            }
+            btnMorePiano.Click += MorePiano_Click;
+
+            // With nothing saved the slider keeps the tempo its XAML gives. Its ValueChanged is
+            // hooked only now, because the slider raises it while the XAML loads.
+            int saved;
+            if (savedSpeed.TryGetValue("SavedSpeed", out saved))
+            {
+                SliderSpeed.Value = saved;
+            }
+            speed = Convert.ToInt32(SliderSpeed.Value);
+            txtSpeed.Text = Convert.ToString(speed);
+            SliderSpeed.ValueChanged += SliderSpeed_ValueChanged;
+
+            // Filling the list raises lpSignature_SelectionChanged, which reads txtSpeed.
+            lpSignature.ItemsSource = Signitures;
+            lpSignature.SelectedIndex = savedIndex.TryGetValue("SavedIndex", out saved) ? saved : 0;
+
+            // next names the set that the change button loads next, so the set in use is the one
+            // before it. The constructor's set 1 stands when nothing is saved.
+            if (savedNext.TryGetValue("SavedNext", out next))
+            {
+                int set = next == 1 ? 5 : next - 1;
+                beatUriString = "Audio/beat" + set + ".wav";
+                measureUriString = "Audio/measure" + set + ".wav";
+            }
+            else
+            {
+                next = 2;
+            }
+            SoundEffects.Initialize(beatUriString, measureUriString);
+        }
+
         #endregion
 
         #region Main Code
