@@ -49,6 +49,23 @@ namespace Metronome.Resources
             request.BeginGetResponse(ResponseCallBack, request);
         }
 
+        private void ResponseCallBack(IAsyncResult result)
+        {
+            WebRequest request = (WebRequest)result.AsyncState;
+            WebResponse response = request.EndGetResponse(result);
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            {
+                contents = reader.ReadToEnd();
+            }
+
+            // Back on the UI thread, the page is parsed into App.ViewModel and the list shown.
+            Dispatcher.BeginInvoke(() =>
+            {
+                DealWith();
+                ShowPianoList();
+            });
+        }
+
         private void DealWith()
         {
             HtmlDocument doc = new HtmlDocument();
