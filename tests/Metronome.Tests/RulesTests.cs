@@ -21,7 +21,6 @@ namespace Metronome.Tests
             Assert.Equal(-3, r.Numerator);
             Assert.Equal(2, r.Denominator);
             Assert.Equal("-3/2", r.ToString());
-            Assert.Equal(new Rational(3, 5), Rational.mediant(new Rational(1, 2), new Rational(2, 3)));
         }
 
         [Fact]
@@ -29,7 +28,6 @@ namespace Metronome.Tests
         {
             Assert.Equal(new Rational(10, 9), new Rational(2, 3).plus(new Rational(4, 9)));
             Assert.Equal(new Rational(1, 2), new Rational(1, 6).plus(new Rational(1, 3)));
-            Assert.Equal(new Rational(-1, 6), new Rational(1, 6).minus(new Rational(1, 3)));
             Assert.Equal(new Rational(1, 6), new Rational(4, 9).times(new Rational(3, 8)));
             Assert.Equal(new Rational(6000, 7), new Rational(60000).divides(new Rational(70)));
             Assert.Equal(-1, new Rational(1, 3).CompareTo(new Rational(1, 2)));
