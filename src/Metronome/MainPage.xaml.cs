@@ -119,9 +119,9 @@ namespace Metronome
             // before it. The constructor's set 1 stands when nothing is saved.
             if (savedNext.TryGetValue("SavedNext", out next))
             {
-                int set = next == 1 ? 5 : next - 1;
-                beatUriString = "Audio/beat" + set + ".wav";
-                measureUriString = "Audio/measure" + set + ".wav";
+                int soundSet = next == 1 ? 5 : next - 1;
+                beatUriString = "Audio/beat" + soundSet + ".wav";
+                measureUriString = "Audio/measure" + soundSet + ".wav";
             }
             else
             {
