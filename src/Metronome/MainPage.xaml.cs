@@ -80,18 +80,10 @@ namespace Metronome
             ChangeButton.Click += BtnChange_Tap;
             ApplicationBar.Buttons.Add(ChangeButton);
 
-            feedbackMenuItem = new ApplicationBarMenuItem(AppResources.Feedback);
-            feedbackMenuItem.Click += FeedBackMenuItem_Click;
-            ApplicationBar.MenuItems.Add(feedbackMenuItem);
-            aboutMenuItem = new ApplicationBarMenuItem(AppResources.About);
-            aboutMenuItem.Click += AboutMenuItem_Click;
-            ApplicationBar.MenuItems.Add(aboutMenuItem);
-            rateMenuItem = new ApplicationBarMenuItem(AppResources.Rate);
-            rateMenuItem.Click += MarkMenuItem_Click;
-            ApplicationBar.MenuItems.Add(rateMenuItem);
-            settingMenuItem = new ApplicationBarMenuItem(AppResources.Setting);
-            settingMenuItem.Click += SettingMenuItem_Click;
-            ApplicationBar.MenuItems.Add(settingMenuItem);
+            feedbackMenuItem = AddMenuItem(AppResources.Feedback, FeedBackMenuItem_Click);
+            aboutMenuItem = AddMenuItem(AppResources.About, AboutMenuItem_Click);
+            rateMenuItem = AddMenuItem(AppResources.Rate, MarkMenuItem_Click);
+            settingMenuItem = AddMenuItem(AppResources.Setting, SettingMenuItem_Click);
 
             // Each preset's tempo is the first child of the panel that is tapped.
             foreach (TextBlock preset in new TextBlock[] { sp46, sp52, sp56, sp60, sp66, sp88, sp132, sp184, sp208 })
@@ -128,6 +120,14 @@ namespace Metronome
                 next = 2;
             }
             SoundEffects.Initialize(beatUriString, measureUriString);
+        }
+
+        private IApplicationBarMenuItem AddMenuItem(string text, EventHandler click)
+        {
+            ApplicationBarMenuItem item = new ApplicationBarMenuItem(text);
+            item.Click += click;
+            ApplicationBar.MenuItems.Add(item);
+            return item;
         }
 
         #endregion
