@@ -21,16 +21,23 @@ namespace Metronome {
 
         public void addTask(MyTask task)
         {
-            tasks.Add(task);
-            // Sorting by wakeup time lets the run loop stop at the first task that is not yet due.
-            tasks.Sort();
+            // The timer thread walks and sorts the same list, so each change to it is locked.
+            lock (tasks)
+            {
+                tasks.Add(task);
+                // Sorting by wakeup time lets the run loop stop at the first task that is not yet due.
+                tasks.Sort();
+            }
             // Wakes the sleeping thread so it recomputes its sleep for the changed list.
             thread.Interrupt();
         }
 
         public void removeTask(MyTask task)
         {
-            tasks.Remove(task);
+            lock (tasks)
+            {
+                tasks.Remove(task);
+            }
             thread.Interrupt();
         }
 
@@ -40,47 +47,51 @@ namespace Metronome {
             MyTask task;
             while (true)
             {
-                long now = Metronome.Now;
-                nextTimerPop = 1000;
-                for (int i = 0; i < tasks.Count; i++)
+                try
                 {
-                    task = ((MyTask)tasks[i]);
-                    nextTimerPop = task.getNextWakeupTime().toLong() - now;
-                    if (nextTimerPop > 0)
+                    long now = Metronome.Now;
+                    lock (tasks)
                     {
-                        //timer has NOT expired
-                        break;
+                        nextTimerPop = 1000;
+                        for (int i = 0; i < tasks.Count; i++)
+                        {
+                            task = ((MyTask)tasks[i]);
+                            nextTimerPop = task.getNextWakeupTime().toLong() - now;
+                            if (nextTimerPop > 0)
+                            {
+                                //timer has NOT expired
+                                break;
+                            }
+                            //timer has expired
+                            task.run();
+                        }
+
+                        // Running a task moves its wakeup time forward, so the order must be restored.
+                        tasks.Sort();
+
+                        try
+                        {
+                            // An empty list throws here, and -1 makes the sleep infinite until the next
+                            // Interrupt.
+                            task = (MyTask)tasks[0];
+                            nextTimerPop = task.getNextWakeupTime().toLong() - Metronome.Now;
+                            // Overdue tasks give Sleep(0), which loops straight back to run them.
+                            if (nextTimerPop < 0) nextTimerPop = 0;
+                        }
+                        catch (System.ArgumentOutOfRangeException)
+                        {
+                            //not enough objects in the list, so sleep for a long time        
+                            nextTimerPop = -1;
+                        }
                     }
-                    //timer has expired
-                    task.run();
-                }
 
-                // Running a task moves its wakeup time forward, so the order must be restored.
-                tasks.Sort();
-
-                try
-                {
-                    // An empty list throws here, and -1 makes the sleep infinite until the next
-                    // Interrupt.
-                    task = (MyTask)tasks[0];
-                    nextTimerPop = task.getNextWakeupTime().toLong() - Metronome.Now;
-                    // Overdue tasks give Sleep(0), which loops straight back to run them.
-                    if (nextTimerPop < 0) nextTimerPop = 0;
-                }
-                catch (System.ArgumentOutOfRangeException)
-                {
-                    //not enough objects in the list, so sleep for a long time        
-                    nextTimerPop = -1;
-                }
-
-                try
-                {
                     Thread.Sleep((int)nextTimerPop);
                 }
                 catch (ThreadInterruptedException)
                 {
-                    // Interrupts from add or remove just loop again. Only Dispose clears keepGoing
-                    // and ends the thread.
+                    // Interrupts from add or remove just loop again, also when one arrives while
+                    // waiting for the lock or in a call made before the sleep. Only Dispose clears
+                    // keepGoing and ends the thread.
                     if (!keepGoing) break;
                 }
             }
