@@ -73,7 +73,7 @@ namespace Metronome {
                 soundSet.play(beat);
             }
             //raise the Tick event so our clients know
-            Tick.Invoke(beat);
+            Tick?.Invoke(beat);
             //get our counter ready for the next beat
             beat++;
 		    // Uses >=, so a measure shortened mid-measure still restarts at beat 0.

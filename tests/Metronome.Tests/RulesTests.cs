@@ -53,6 +53,9 @@ namespace Metronome.Tests
         [Fact]
         public void BeatWrapsAtTheMeasureAndAShortenedMeasureRestartsAtZero()
         {
+            // A metronome that nobody watches still plays its beat.
+            new Metronome(120).run();
+
             var metronome = new Metronome(120, 3);
             var beats = new List<int>();
             metronome.Tick += beats.Add;
