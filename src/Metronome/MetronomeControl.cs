@@ -34,7 +34,11 @@ namespace Metronome
             InitializeComponent();
 
             upDownMeasureLength.Value = measureLen;
-            trackBarSpeed.Value = bpm;
+            // A copy of a locked follower can have a tempo outside the designer's 30 to 400, so the
+            // track bar is capped and the up-down's range is widened, as other_Changed does.
+            trackBarSpeed.Value = Math.Max(trackBarSpeed.Minimum, Math.Min(trackBarSpeed.Maximum, bpm));
+            upDownSpeed.Maximum = Math.Max(upDownSpeed.Maximum, bpm);
+            upDownSpeed.Minimum = Math.Min(upDownSpeed.Minimum, bpm);
             upDownSpeed.Value = bpm;
             buttonDelete.Visible = deletable;
 
@@ -83,11 +87,15 @@ namespace Metronome
 
                 BeginInvoke((ThreadStart)delegate
                 {
-                    // Maximum is raised first because NumericUpDown throws if Value is set above
-                    // Maximum.
+                    // Maximum is raised and Minimum lowered first because NumericUpDown throws if
+                    // Value is set outside them.
                     if (upDownSpeed.Maximum < metronome.BeatsPerMinute)
                     {
                         upDownSpeed.Maximum = metronome.BeatsPerMinute;
+                    }
+                    if (upDownSpeed.Minimum > metronome.BeatsPerMinute)
+                    {
+                        upDownSpeed.Minimum = metronome.BeatsPerMinute;
                     }
                     // This raises upDownSpeed_ValueChanged, so this control's own followers update
                     // in turn.
@@ -165,9 +173,9 @@ namespace Metronome
 
         private void upDownSpeed_ValueChanged(object sender, EventArgs e)
         {
-            // Locking can raise upDownSpeed above 400, but the track bar is capped at its own
-            // Maximum.
-            trackBarSpeed.Value = Math.Min(trackBarSpeed.Maximum, (int)upDownSpeed.Value);
+            // Locking can move upDownSpeed outside 30 to 400, but the track bar is capped at its own
+            // Minimum and Maximum.
+            trackBarSpeed.Value = Math.Max(trackBarSpeed.Minimum, Math.Min(trackBarSpeed.Maximum, (int)upDownSpeed.Value));
             metronome.BeatsPerMinute = (int)upDownSpeed.Value;
             if (Changed != null)
             {
@@ -216,7 +224,7 @@ namespace Metronome
                 metronome.BeatsPerMinute = lockedTo.metronome.BeatsPerMinute * metronome.BeatsPerMeasure /
                     lockedTo.metronome.BeatsPerMeasure;
 
-                upDownSpeed.Value = Math.Min(metronome.BeatsPerMinute, upDownSpeed.Maximum);
+                upDownSpeed.Value = Math.Max(upDownSpeed.Minimum, Math.Min(metronome.BeatsPerMinute, upDownSpeed.Maximum));
             }
 
             if (Changed != null)

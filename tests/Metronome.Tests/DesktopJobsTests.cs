@@ -199,11 +199,20 @@ namespace Metronome.Tests
             PumpUntil(() => Find<NumericUpDown>("upDownSpeed", copy).Value == 120);
             Assert.False(Find<NumericUpDown>("upDownSpeed", copy).Enabled);
 
+            // Past the up-down's 30 to 400 a follower keeps its locked tempo, and so does a copy of it.
+            Find<NumericUpDown>("upDownSpeed", first).Value = 39;
+            PumpUntil(() => Find<NumericUpDown>("upDownSpeed", copy).Value == 29);
+            Find<NumericUpDown>("upDownMeasureLength", copy).Value = 2;
+            Find<NumericUpDown>("upDownMeasureLength", copy).Value = 12;
+            Find<NumericUpDown>("upDownSpeed", first).Value = 400;
+            PumpUntil(() => Find<NumericUpDown>("upDownSpeed", copy).Value == 1200);
+            Assert.Equal(1200, new MetronomeControl(copy, true).metronome.BeatsPerMinute);
+
             lockBox.Checked = false;
             PumpUntil(() => Find<NumericUpDown>("upDownSpeed", copy).Enabled);
             Find<NumericUpDown>("upDownSpeed", first).Value = 100;
             Application.DoEvents();
-            Assert.Equal(120, copy.metronome.BeatsPerMinute);
+            Assert.Equal(1200, copy.metronome.BeatsPerMinute);
         }
 
         [Fact]
