@@ -109,7 +109,7 @@ namespace Metronome
             // 
             this.linkLabel1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
             this.linkLabel1.AutoSize = true;
-            this.linkLabel1.LinkArea = new System.Windows.Forms.LinkArea(6, 35);
+            this.linkLabel1.LinkArea = new System.Windows.Forms.LinkArea(6, 32);
             this.linkLabel1.Location = new System.Drawing.Point(71, 465);
             this.linkLabel1.Name = "linkLabel1";
             this.linkLabel1.Size = new System.Drawing.Size(373, 17);

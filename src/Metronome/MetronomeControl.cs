@@ -237,6 +237,11 @@ namespace Metronome
         {
             Stop();
             metronome.Dispose();
+            // A deleted follower no longer follows the control it copied.
+            if (lockedTo != null)
+            {
+                lockedTo.Changed -= other_Changed;
+            }
             Parent.Controls.Remove(this);
         }
 
