@@ -210,6 +210,7 @@ namespace Metronome
         private void Pause()
         {
             onceBeat = 0;
+            pet = 0;
             // onceBeat was just set to zero, so the counter display shows 0 while paused.
             txtPet.Text = Convert.ToString(onceBeat);
             isActive = false;

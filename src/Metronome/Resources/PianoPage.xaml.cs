@@ -17,6 +17,7 @@ namespace Metronome.Resources
     {
         private bool playMusic;
         private int playIndex = 1;
+        private Button playingButton;
         private ImageBrush play;
         private ImageBrush pause;
         private string namePiano;
@@ -102,8 +103,8 @@ namespace Metronome.Resources
                 }
             }
 
-            // The second pass adds plain <a> links with non-empty text after the first pass's
-            // items. Any "&nbsp;" is removed from their displayed names.
+            // The second pass adds plain <a> links after the first pass's items, skipping those
+            // whose text is empty or only "&nbsp;". Any "&nbsp;" is removed from their displayed names.
             foreach (HtmlNode p in pianoNodes)
             {
                 ItemViewModel piano = null;
@@ -112,7 +113,7 @@ namespace Metronome.Resources
                 if (p.ChildNodes["a"] != null)
                 {
                     //&nbsp;,为ASCII码指定内容
-                    if (p.ChildNodes["a"].InnerText != "" || p.ChildNodes["a"].InnerText == "&nbsp;")
+                    if (p.ChildNodes["a"].InnerText != "" && p.ChildNodes["a"].InnerText != "&nbsp;")
                     {
                         namePiano = p.ChildNodes["a"].InnerText;
                         uriPiano = p.ChildNodes["a"].Attributes["href"].Value;
@@ -147,9 +148,9 @@ namespace Metronome.Resources
                 {
                     uri = (item as TextBox).Text;
                 }
-                // playIndex is one toggle shared by all rows. After starting one item, the next
-                // tap on any row pauses instead of playing it.
-                if (playIndex == 1)
+                // playIndex is one toggle shared by all rows, so a tap on the playing row pauses it
+                // and a tap on any other row plays that row's piece.
+                if (playIndex == 1 || btnSend != playingButton)
                 {
                     playMusic = true;
                 }
@@ -167,7 +168,9 @@ namespace Metronome.Resources
                 Media.Source = new Uri(uri, UriKind.Absolute);
                 Media.Volume = 1;
                 Media.Play();
+                if (playingButton != null) playingButton.Background = play;
                 btnSend.Background = pause;
+                playingButton = btnSend;
                 playIndex = 0;
             }
             else if (!playMusic)//暂停

@@ -54,9 +54,17 @@ namespace Metronome.Supporting
         public static void Initialize(string BeatUriString, string MeasureUriString)
         {
             // The resource paths are relative to the app package. Both sounds are decoded fully
-            // into memory here.
-            Beat = SoundEffect.FromStream(Application.GetResourceStream(new Uri(BeatUriString, UriKind.Relative)).Stream);
-            Measure = SoundEffect.FromStream(Application.GetResourceStream(new Uri(MeasureUriString, UriKind.Relative)).Stream);
+            // into memory here, so their streams are closed at once and the previous set is freed.
+            if (Beat != null) Beat.Dispose();
+            if (Measure != null) Measure.Dispose();
+            using (Stream beatStream = Application.GetResourceStream(new Uri(BeatUriString, UriKind.Relative)).Stream)
+            {
+                Beat = SoundEffect.FromStream(beatStream);
+            }
+            using (Stream measureStream = Application.GetResourceStream(new Uri(MeasureUriString, UriKind.Relative)).Stream)
+            {
+                Measure = SoundEffect.FromStream(measureStream);
+            }
             // Each call adds another handler, so after n calls FrameworkDispatcher.Update runs n
             // times per frame.
             CompositionTarget.Rendering += CompositionTarget_Rendering;
