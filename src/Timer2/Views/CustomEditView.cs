@@ -14,8 +14,7 @@ namespace Timer2.Views
 		{
 			Initialize();
 
-			// Only this constructor records the pre-edit value, so views built with a style never
-			// restore text.
+			// Both constructors record the pre-edit value, so Back restores it.
 			FocusChange += CustomEditView_FocusChange;
 		}
 
@@ -28,6 +27,7 @@ namespace Timer2.Views
 		public CustomEditView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle)
 		{
 			Initialize();
+			FocusChange += CustomEditView_FocusChange;
 		}
 
 		private void Initialize()
