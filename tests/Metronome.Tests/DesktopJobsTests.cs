@@ -106,7 +106,8 @@ namespace Metronome.Tests
             Assert.False(Find<Button>("buttonAddMetronome").Enabled);
             Assert.False(Find<NumericUpDown>("upDownMeasureLength", mets[0]).Enabled);
 
-            PumpUntil(() => Lights(mets[0]).Any(l => l.Lit) && Lights(mets[1]).Any(l => l.Lit) && Plays().Length >= 2);
+            // A light is lit before the later Tick handlers run, so the ticks are waited for too.
+            PumpUntil(() => Lights(mets[0]).Any(l => l.Lit) && Lights(mets[1]).Any(l => l.Lit) && Plays().Length >= 2 && ticks.Count >= 2);
             lock (ticks) Assert.Equal(new[] { "copy 0", "first 0" }, ticks.Take(2).OrderBy(t => t));
             Assert.Equal(PlayOf("tick0"), Plays()[0]);
 
