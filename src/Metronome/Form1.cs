@@ -66,9 +66,8 @@ namespace Metronome
 
         private void buttonAddMetronome_Click(object sender, EventArgs e)
         {
-          MetronomeControl met;
           // New metronomes are based on mets[0], the primary one.
-          met = new MetronomeControl(mets[0], this.checkBoxLockMeasureLength.Checked);
+          MetronomeControl met = new MetronomeControl(mets[0], this.checkBoxLockMeasureLength.Checked);
           this.mets.Add(met);
           // Kept hidden until the panel layout positions it and makes it visible.
           met.Visible = false;

@@ -30,7 +30,7 @@ namespace Metronome {
 
             // The name must match an embedded resource exactly, including case.
             this.buffer = new SecondaryBuffer(
-                (Stream)Assembly.GetExecutingAssembly().GetManifestResourceStream(fileName),
+                Assembly.GetExecutingAssembly().GetManifestResourceStream(fileName),
                 desc, SoundDevice);
         }
 

@@ -55,7 +55,7 @@ namespace Metronome {
                         nextTimerPop = 1000;
                         for (int i = 0; i < tasks.Count; i++)
                         {
-                            task = ((MyTask)tasks[i]);
+                            task = (MyTask)tasks[i];
                             nextTimerPop = task.getNextWakeupTime().toLong() - now;
                             if (nextTimerPop > 0)
                             {
