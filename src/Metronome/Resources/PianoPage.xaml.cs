@@ -38,7 +38,7 @@ namespace Metronome.Resources
 
         #region Hint
         //由于下载数据问题，有些数据会在打开页面时无数据。因此加载时加载数据
-        //在ContentPanel加载的时候，导出所有数据到PinaoListBox绑定的数据容器中
+        //在ContentPanel加载的时候，导出所有数据到PianoListBox绑定的数据容器中
         #endregion
         private void ContentPanel_Loaded(object sender, RoutedEventArgs e)
         {
@@ -79,8 +79,7 @@ namespace Metronome.Resources
             HtmlNodeCollection pianoNodes = doc.DocumentNode.SelectNodes("//p");
             foreach (HtmlNode p in pianoNodes)
             {
-                ItemViewModel piano = null;
-                piano = new ItemViewModel();
+                ItemViewModel piano = new ItemViewModel();
 
                 // The first pass takes links wrapped in <strong>. It stops entirely at the first
                 // strong text equal to "&nbsp;", treating that as the end of the list.
@@ -107,8 +106,7 @@ namespace Metronome.Resources
             // whose text is empty or only "&nbsp;". Any "&nbsp;" is removed from their displayed names.
             foreach (HtmlNode p in pianoNodes)
             {
-                ItemViewModel piano = null;
-                piano = new ItemViewModel();
+                ItemViewModel piano = new ItemViewModel();
 
                 if (p.ChildNodes["a"] != null)
                 {
@@ -135,16 +133,14 @@ namespace Metronome.Resources
         private void Button_Click(object sender, RoutedEventArgs e)
         {
             string uri = null;
-            TextBox txt = new TextBox();
-            MediaElement media = new MediaElement();
 
             Button btnSend = sender as Button;
 
             // The URL comes from a TextBox next to the button in the same StackPanel. If there is
             // none, uri stays null and playing would throw.
-            foreach (UIElement item in (((sender as Button).Parent as StackPanel).Children))
+            foreach (UIElement item in (btnSend.Parent as StackPanel).Children)
             {
-                if (item.GetType() == txt.GetType())
+                if (item.GetType() == typeof(TextBox))
                 {
                     uri = (item as TextBox).Text;
                 }
@@ -184,7 +180,7 @@ namespace Metronome.Resources
         private void ShowPianoList()
         {
             this.ProgressIndicator.IsVisible = false;
-            this.PinaoListBox.DataContext = App.ViewModel;
+            this.PianoListBox.DataContext = App.ViewModel;
         }
     }
 }
