@@ -55,7 +55,7 @@ namespace Metronome
         int speed;
         int index;
         int next;
-        int pet = 0;
+        int beatInBar = 0;
         private bool isActive;
         //Choose which source you want
         string beatUriString;
@@ -66,7 +66,8 @@ namespace Metronome
         //build the timer and the application bar, then read back what the page saved
         private void Initialize()
         {
-            // otherPlay sets the interval, so the timer comes before any tempo or signature.
+            // SetSignatureAndInterval sets the interval, so the timer comes before any tempo or
+            // signature.
             beatTimer = new DispatcherTimer();
             beatTimer.Tick += beatTime_Tick;
 
@@ -139,10 +140,11 @@ namespace Metronome
         {
             // A tempo change restarts the visible count, but onceBeat keeps going, so the bar
             // position and the display can disagree until the next start.
-            pet = 0;
+            beatInBar = 0;
 
             // The slider value is a double and Convert.ToInt32 rounds it to an integer tempo.
-            // Interval arithmetic in otherPlay divides by this value, so it must not be zero.
+            // Interval arithmetic in SetSignatureAndInterval divides by this value, so it must not be
+            // zero.
             speed = Convert.ToInt32(SliderSpeed.Value);
             txtSpeed.Text = Convert.ToString(speed);
 
@@ -150,7 +152,7 @@ namespace Metronome
 
             // The interval is recomputed on every tempo change. A running DispatcherTimer picks up
             // the new interval without a restart.
-            otherPlay();
+            SetSignatureAndInterval();
         }
 
         //call event based on siniture auscutation
@@ -162,17 +164,17 @@ namespace Metronome
             if ((onceBeat + 1) % signiture != 0)
             {
                 SoundEffects.Measure.Play();
-                pet ++;
-                txtPet.Text = pet.ToString(); 
+                beatInBar ++;
+                txtBeatInBar.Text = beatInBar.ToString(); 
             }
             else
             {
-                pet ++;
+                beatInBar ++;
                 SoundEffects.Beat.Play();
-                txtPet.Text = pet.ToString();
-                // pet counts clicks within the bar for display. It shows the bar length on the
+                txtBeatInBar.Text = beatInBar.ToString();
+                // beatInBar counts clicks within the bar for display. It shows the bar length on the
                 // last click, then resets so the next bar shows 1 again.
-                pet = 0;
+                beatInBar = 0;
             }
 
             // onceBeat keeps growing while running and is reset only by start/pause, so the modulo
@@ -206,13 +208,13 @@ namespace Metronome
             beatTimer.Start();
         }
 
-        //reset the value of onceBeat,pet;set pause image,pause write for define perform hover even,stop running
+        //reset the value of onceBeat,beatInBar;set pause image,pause write for define perform hover even,stop running
         private void Pause()
         {
             onceBeat = 0;
-            pet = 0;
+            beatInBar = 0;
             // onceBeat was just set to zero, so the counter display shows 0 while paused.
-            txtPet.Text = Convert.ToString(onceBeat);
+            txtBeatInBar.Text = Convert.ToString(onceBeat);
             isActive = false;
 
             startOrPauseButton.IconUri = new Uri("/Resources/Images/appbar.play.png", UriKind.Relative);
@@ -316,7 +318,7 @@ namespace Metronome
             //根据速度进行计算
             speed = Convert.ToInt32(txtSpeed.Text);
 
-            otherPlay();
+            SetSignatureAndInterval();
         }
 
         #region Comment
@@ -324,7 +326,7 @@ namespace Metronome
         #endregion
         private void btnSpeed_Click(object sender, RoutedEventArgs e)
         {
-            pet = 0;
+            beatInBar = 0;
 
             // The tapped panel's first child must be a TextBlock named like "p46", as set in the
             // constructor. The part after the 'p' is the tempo, so "p132" gives 132.
@@ -341,13 +343,13 @@ namespace Metronome
 
             savedSpeed["SavedSpeed"] = speed;
 
-            otherPlay();
+            SetSignatureAndInterval();
         }
 
         #region Note
         //用来实现当speed改变时的事件处理代码块
         #endregion
-        private void otherPlay()
+        private void SetSignatureAndInterval()
         {
             index = lpSignature.SelectedIndex;
 
