@@ -4,7 +4,7 @@ using Xunit;
 namespace Metronome.Tests
 {
     /// <summary>
-    /// The rules that the desktop jobs rest on: exact fractions, the beat grid and the measure count.
+    /// The rules that the desktop metronome rests on: exact fractions, the beat grid and the measure count.
     /// </summary>
     public class RulesTests
     {

@@ -12,15 +12,16 @@ using Xunit;
 namespace Metronome.Tests
 {
     /// <summary>
-    /// One test a job of the desktop metronome, through a real Form1 shown under the test's display.
+    /// One test for each thing a user does with the desktop metronome, through a real Form1 shown
+    /// under the test's display.
     /// </summary>
-    public class DesktopJobsTests : IDisposable
+    public class DesktopMetronomeTests : IDisposable
     {
         readonly Form1 form = new Form1();
         readonly StringWriter output = new StringWriter();
         readonly TextWriter consoleOut = Console.Out;
 
-        public DesktopJobsTests()
+        public DesktopMetronomeTests()
         {
             Console.SetOut(TextWriter.Synchronized(output));
             form.Show();
